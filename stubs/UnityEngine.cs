@@ -1,0 +1,108 @@
+// A stand-in for the Unity engine, not the engine: only what the game's scripts and the example
+// call. Invoke runs the method at once rather than after its delay.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class HideInInspectorAttribute : Attribute
+    {
+    }
+
+    public class Component
+    {
+        public GameObject gameObject { get; internal set; }
+
+        public Transform transform => gameObject.transform;
+
+        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
+    }
+
+    public class MonoBehaviour : Component
+    {
+        public void Invoke(string methodName, float time)
+        {
+            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (method == null)
+            {
+                Console.WriteLine("Invoke: " + GetType().Name + "." + methodName + " not found, nothing runs");
+                return;
+            }
+            method.Invoke(this, null);
+        }
+
+        public static void print(object message) => Console.WriteLine(message);
+    }
+
+    public class Transform : Component
+    {
+        private readonly List<Transform> children = new List<Transform>();
+
+        public void SetParent(Transform parent) => parent.children.Add(this);
+
+        public Transform Find(string name) => children.FirstOrDefault(child => child.gameObject.name == name);
+    }
+
+    public class GameObject
+    {
+        public string name;
+
+        private readonly List<Component> components = new List<Component>();
+
+        public GameObject(string name)
+        {
+            this.name = name;
+            transform = AddComponent<Transform>();
+        }
+
+        public Transform transform { get; }
+
+        public bool activeSelf { get; private set; } = true;
+
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+
+        public T AddComponent<T>() where T : Component, new()
+        {
+            T component = new T { gameObject = this };
+            components.Add(component);
+            if (activeSelf)
+            {
+                Enable(component);
+            }
+            return component;
+        }
+
+        public void SetActive(bool value)
+        {
+            bool enabling = value && !activeSelf;
+            activeSelf = value;
+            if (enabling)
+            {
+                components.ForEach(Enable);
+            }
+        }
+
+        // Enabling a component on an active object calls its OnEnable, as the engine does.
+        private static void Enable(Component component) =>
+            component.GetType().GetMethod("OnEnable", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
+    }
+
+    public static class PlayerPrefs
+    {
+        private static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+
+        public static int GetInt(string key) => ints.TryGetValue(key, out int value) ? value : 0;
+
+        public static void SetInt(string key, int value) => ints[key] = value;
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Text : MonoBehaviour
+    {
+        public string text { get; set; }
+    }
+}
