@@ -31,7 +31,7 @@ public static class Program
         adss.RewardAds_panal = new GameObject("RewardAds_panal");
         adss.RewardAds_panal.SetActive(false);
         adss.RewardAds = Child("RewardAds", adss.RewardAds_panal);
-        NewText("RewardText").transform.SetParent(adss.RewardAds.transform);
+        Child("RewardText", adss.RewardAds).AddComponent<Text>();
         foreach (string icon in RewardIcons)
         {
             Child(icon, adss.RewardAds);

@@ -18,13 +18,17 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
+
+        // The engine finds a script's messages by their names, private ones included.
+        internal MethodInfo Method(string name) =>
+            GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
 
     public class MonoBehaviour : Component
     {
         public void Invoke(string methodName, float time)
         {
-            MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = Method(methodName);
             if (method == null)
             {
                 Console.WriteLine("Invoke: " + GetType().Name + "." + methodName + " not found, nothing runs");
@@ -85,8 +89,7 @@ namespace UnityEngine
         }
 
         // Enabling a component on an active object calls its OnEnable, as the engine does.
-        private static void Enable(Component component) =>
-            component.GetType().GetMethod("OnEnable", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
+        private static void Enable(Component component) => component.Method("OnEnable")?.Invoke(component, null);
     }
 
     public static class PlayerPrefs
