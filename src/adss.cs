@@ -37,6 +37,22 @@ public class Adss : MonoBehaviour
 
     }
 
+    void OnDisable()
+    {
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
+        if (this.rewardBasedVideo != null)
+        {
+            this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
+        }
+    }
+
     private void RequestBanner()
     {
         

@@ -1,6 +1,6 @@
 // A stand-in for the Google Mobile Ads plug-in, not the ad service: only what the game's scripts
-// call. There is no network: a request loads at once, and each ad that is loaded, shown or hidden
-// writes one line with its ad unit id to the console, where the screen would show it.
+// call. There is no network: a request loads at once, and each ad that is loaded, shown, hidden or
+// destroyed writes one line with its ad unit id to the console, where the screen would show it.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -38,6 +38,8 @@ namespace GoogleMobileAds.Api
         public void Show() => Console.WriteLine("Banner " + adUnitId + " shown");
 
         public void Hide() => Console.WriteLine("Banner " + adUnitId + " hidden");
+
+        public void Destroy() => Console.WriteLine("Banner " + adUnitId + " destroyed");
     }
 
     public class InterstitialAd
@@ -55,13 +57,11 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() => loaded;
 
+        public void Destroy() => Console.WriteLine("Interstitial " + adUnitId + " destroyed");
+
         // An interstitial that has been shown is no longer loaded.
         public void Show()
         {
-            if (!loaded)
-            {
-                return;
-            }
             loaded = false;
             Console.WriteLine("Interstitial " + adUnitId + " shown");
         }

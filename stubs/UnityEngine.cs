@@ -73,23 +73,23 @@ namespace UnityEngine
             components.Add(component);
             if (activeSelf)
             {
-                Enable(component);
+                Send(component, "OnEnable");
             }
             return component;
         }
 
         public void SetActive(bool value)
         {
-            bool enabling = value && !activeSelf;
+            bool changing = value != activeSelf;
             activeSelf = value;
-            if (enabling)
+            if (changing)
             {
-                components.ForEach(Enable);
+                components.ForEach(component => Send(component, value ? "OnEnable" : "OnDisable"));
             }
         }
 
         // Enabling a component on an active object calls its OnEnable, as the engine does.
-        private static void Enable(Component component) => component.Method("OnEnable")?.Invoke(component, null);
+        private static void Send(Component component, string message) => component.Method(message)?.Invoke(component, null);
     }
 
     public static class PlayerPrefs

@@ -48,7 +48,7 @@ public class AdssTests
     [Fact]
     public void EnablingLoadsTheBannerHiddenTheInterstitialAndTheVideo()
     {
-        Assert.Equal(new[] { Banner + "loaded", Banner + "hidden", Interstitial + "loaded", Video + "loaded" }, Shown());
+        Assert.Equal(new[] { Banner + "destroyed", Interstitial + "destroyed", Banner + "loaded", Banner + "hidden", Interstitial + "loaded", Video + "loaded" }, Shown());
     }
 
     [Fact]
@@ -91,7 +91,7 @@ public class AdssTests
         adss.show_BannerAds();
         adss.hide_BannerAds();
         adss.showInterstitial();
-        Assert.Equal(new[] { Video + "loaded" }, Shown());
+        Assert.Equal(new[] { Banner + "destroyed", Interstitial + "destroyed", Video + "loaded" }, Shown());
 
         adss.ShowVedioAds();
         Assert.Contains(Video + "shown", Shown());
@@ -130,6 +130,7 @@ public class AdssTests
     [Fact]
     public void PlayRewardsFillHealthAndBulletsAndAddAGrenadeAndArmour()
     {
+        Program.BuildScene().SetActive(false);
         ExtraItemADs extra = Ads.GetComponent<ExtraItemADs>();
         GP_manager play = Ads.GetComponent<GP_manager>();
         extra.Health = 20;
