@@ -118,6 +118,7 @@ public class Adss : MonoBehaviour
         if (interstitial.IsLoaded())
         {
             interstitial.Show();
+            interstitial.Destroy();
             // Load the next interstitial so a later call has one ready. If none is loaded, nothing
             // is shown and no new request is made.
             RequestInterstitialAd();

@@ -59,7 +59,6 @@ namespace GoogleMobileAds.Api
 
         public void Destroy() => Console.WriteLine("Interstitial " + adUnitId + " destroyed");
 
-        // An interstitial that has been shown is no longer loaded.
         public void Show()
         {
             loaded = false;

@@ -65,7 +65,7 @@ public class AdssTests
     {
         Shown();
         adss.showInterstitial();
-        Assert.Equal(new[] { Interstitial + "shown", Interstitial + "loaded" }, Shown());
+        Assert.Equal(new[] { Interstitial + "shown", Interstitial + "destroyed", Interstitial + "loaded" }, Shown());
     }
 
     [Fact]
