@@ -88,7 +88,7 @@ namespace UnityEngine
             }
         }
 
-        // Enabling a component on an active object calls its OnEnable, as the engine does.
+        // Enabling or disabling a component calls its OnEnable or OnDisable, as the engine does.
         private static void Send(Component component, string message) => component.Method(message)?.Invoke(component, null);
     }
 
