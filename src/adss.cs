@@ -49,6 +49,10 @@ public class Adss : MonoBehaviour
         }
         if (this.rewardBasedVideo != null)
         {
+            this.rewardBasedVideo.OnAdLoaded -= this.HandleOnAdLoaded;
+            this.rewardBasedVideo.OnAdOpening -= this.HandleOnAdOpening;
+            this.rewardBasedVideo.OnAdClosed -= this.HandleOnAdClose;
+            this.rewardBasedVideo.OnAdFailedToLoad -= this.HandleOnFailedtoload;
             this.rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
         }
     }

@@ -19,23 +19,14 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-        // The engine finds a script's messages by their names, private ones included.
+        // The engine finds a script's messages by name, private ones included.
         internal MethodInfo Method(string name) =>
             GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
 
     public class MonoBehaviour : Component
     {
-        public void Invoke(string methodName, float time)
-        {
-            MethodInfo method = Method(methodName);
-            if (method == null)
-            {
-                Console.WriteLine("Invoke: " + GetType().Name + "." + methodName + " not found, nothing runs");
-                return;
-            }
-            method.Invoke(this, null);
-        }
+        public void Invoke(string methodName, float time) => Method(methodName)?.Invoke(this, null);
 
         public static void print(object message) => Console.WriteLine(message);
     }
