@@ -19,14 +19,15 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 
-        // The engine finds a script's messages by name, private ones included.
-        internal MethodInfo Method(string name) =>
-            GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        // Runs a script's message by name, private ones included, as the engine does for Invoke and
+        // for OnEnable or OnDisable when a component is enabled or disabled.
+        internal void Send(string message) =>
+            GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
     }
 
     public class MonoBehaviour : Component
     {
-        public void Invoke(string methodName, float time) => Method(methodName)?.Invoke(this, null);
+        public void Invoke(string methodName, float time) => Send(methodName);
 
         public static void print(object message) => Console.WriteLine(message);
     }
@@ -64,7 +65,7 @@ namespace UnityEngine
             components.Add(component);
             if (activeSelf)
             {
-                Send(component, "OnEnable");
+                component.Send("OnEnable");
             }
             return component;
         }
@@ -75,12 +76,9 @@ namespace UnityEngine
             activeSelf = value;
             if (changing)
             {
-                components.ForEach(component => Send(component, value ? "OnEnable" : "OnDisable"));
+                components.ForEach(component => component.Send(value ? "OnEnable" : "OnDisable"));
             }
         }
-
-        // Enabling or disabling a component calls its OnEnable or OnDisable, as the engine does.
-        private static void Send(Component component, string message) => component.Method(message)?.Invoke(component, null);
     }
 
     public static class PlayerPrefs
